@@ -1,0 +1,8 @@
+namespace Round.Lib.Localization.i18n.round.resources.en;
+
+/// <summary>
+/// Memberless type that serves only as the key for English chat poll error texts.
+/// </summary>
+public class ChatPollErrorCodesResource
+{
+}
