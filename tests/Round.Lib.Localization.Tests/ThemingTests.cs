@@ -30,6 +30,20 @@ public class ThemingTests : IDisposable
     }
 
     [Fact]
+    public void DefaultThemeIsUsedWhereNoThemeWasSet()
+    {
+        ResourceThemeContext.DefaultTheme = "candidate";
+        string text = null;
+        using (ExecutionContext.SuppressFlow())
+        {
+            var thread = new Thread(() => text = _manager.GetValue(typeof(ThemedTexts), "Title", "en"));
+            thread.Start();
+            thread.Join();
+        }
+        Assert.Equal("Candidate profile", text);
+    }
+
+    [Fact]
     public void UseDefaultThemeGivesDefaultThemesText()
     {
         ResourceThemeContext.DefaultTheme = "candidate";

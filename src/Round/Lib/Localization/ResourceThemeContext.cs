@@ -26,8 +26,9 @@ public class ResourceThemeContext
 
     public static ResourceTheme CurrentTheme
     {
-        // When UseDefaultTheme is set, the per-flow value is ignored completely.
-        get => UseDefaultTheme ? DefaultTheme : _currentThreadTheme;
+        // When UseDefaultTheme is set, the per-flow value is ignored completely. A flow that has
+        // set no theme (its value is still null) gets DefaultTheme.
+        get => UseDefaultTheme || (string)_currentThreadTheme is null ? DefaultTheme : _currentThreadTheme;
         set
         {
             if (_asyncLocalCurrentTheme == null)
