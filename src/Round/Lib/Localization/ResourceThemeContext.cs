@@ -47,7 +47,7 @@ public class ResourceThemeContext
     public static ResourceTheme DefaultTheme { get; set; }
 
     /// <summary>
-    /// Флаг использования текущей установленной темы. Если установлен в false,
+    /// Флаг использования темы по умолчанию. Если установлен в true,
     /// всегда будет использоваться тема по умолчанию <see cref="DefaultTheme"/>
     /// </summary>
     public static bool UseDefaultTheme { get; set; }
