@@ -28,7 +28,7 @@ public static class CultureUtils
 
     public static CultureInfo CreateCultureOrDefault(string name)
     {
-        // Если выставлен параблма использовать всегда культуру по молчанию - при любом раскладе будет возвращаться культура по умолчанию.
+        // Если выставлен параметр использовать всегда культуру по умолчанию - при любом раскладе будет возвращаться культура по умолчанию.
         if (AlwaysUseDefaultCulture)
         {
             return DefaultCulture;

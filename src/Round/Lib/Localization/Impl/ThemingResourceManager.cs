@@ -33,15 +33,15 @@ public class ThemingResourceManager : ResourceManager
 
     protected override ResourceSet InternalGetResourceSet(CultureInfo culture, bool createIfNotExists, bool tryParents)
     {
-        // Если текущие ресурсы не включают тему, который включает дополнительные окнционал переводов
+        // Если текущие ресурсы не включают тему, который включает дополнительный функционал переводов
         if (!_theme.HasValue)
         {
             return base.InternalGetResourceSet(culture, createIfNotExists, tryParents);
         }
 
-        // Если включены доп. ресурсы окружения, то нужно сначала попытаться найти под-локалищации для окружения
+        // Если включены доп. ресурсы окружения, то нужно сначала попытаться найти под-локализации для окружения
 
-        // Составным ключом является <текущая культура>.<идентификатор тексущего окружения> (например, ru.candidate, ru.employer)
+        // Составным ключом является <текущая культура>.<идентификатор текущего окружения> (например, ru.candidate, ru.employer)
         string thmName = $"{culture.TwoLetterISOLanguageName}.{_theme}";
         ResourceSet rs;
 
